@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class DestroyGameObjectForDisable : MonoBehaviour
+{
+    void OnDisable()
+    {
+        Destroy(this.gameObject);
+    }
+}
