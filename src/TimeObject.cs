@@ -29,9 +29,22 @@ public class TimeObject
 	}
 	
 	/// <summary>
-	/// This does nothing yet, so the timelines it holds are never evaluated.
+	/// The last frame time of its timelines.
 	/// </summary>
+	public float length
+	{
+		get
+		{
+			float l = 0;
+			foreach(TimeLine tl in mTimeLines)
+				l = System.Math.Max(l, tl.length);
+			return l;
+		}
+	}
+	
 	public void Update(float t)
 	{
+		foreach(TimeLine tl in mTimeLines)
+			tl.Update(t);
 	}
 }

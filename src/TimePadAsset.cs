@@ -22,20 +22,21 @@ public class TimePadAsset : ScriptableObject
 		mObjects.Add(new TimeObject(go));				
 	}
 	
+	/// <summary>
+	/// The pad's length is the last frame time of its timelines; time wraps at the end.
+	/// </summary>
 	public void UpdateTimeLine(float deltatime)
 	{
+		mLength = 0;
 		foreach(TimeObject to in mObjects)
 		{
 			to.Update(mCurrentTime);
-			// Time moves forward once per object, so with several objects one call adds deltatime
-			// several times.
-			mCurrentTime += deltatime;
-			if (mCurrentTime > mLength)
-			{
-				// mLength is never set and stays 0, so any positive time wraps down to the amount
-				// just added.
-				mCurrentTime = mCurrentTime - mLength;
-			}
+			mLength = System.Math.Max(mLength, to.length);
+		}
+		mCurrentTime += deltatime;
+		if (mCurrentTime > mLength)
+		{
+			mCurrentTime = mCurrentTime - mLength;
 		}
 	}
 	

@@ -7,21 +7,17 @@ public class TimePadController : MonoBehaviour {
 	bool mPlaying = true;
 	// Use this for initialization
 	void Start () {		
+		mPlaying = AutoPlay;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		if (TimePad != null)
+		if (TimePad != null && mPlaying)
 		{
-			// fixedDeltaTime is used here even though Update runs every frame, and with
-			// ExecuteInEditMode this also runs in the editor.
-			TimePad.UpdateTimeLine(Time.fixedDeltaTime);
+			TimePad.UpdateTimeLine(Time.deltaTime);
 		}
 	}
 	
-	/// <summary>
-	/// mPlaying is not read, so Play and Stop have no effect on updates.
-	/// </summary>
 	public void Play()
 	{
 		mPlaying = true;
@@ -34,5 +30,6 @@ public class TimePadController : MonoBehaviour {
 	
 	public void Pause()
 	{
+		mPlaying = false;
 	}
 }

@@ -1,0 +1,7 @@
+// Stand-in for NGUI's UIWidget (the UI plug-in is not here): the base of what the UI shows.
+using UnityEngine;
+
+public class UIWidget : MonoBehaviour
+{
+    public int depth;
+}
