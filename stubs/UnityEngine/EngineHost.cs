@@ -11,6 +11,11 @@ namespace UnityEngine
         internal static double m_Time;
 
         /// <summary>
+        /// Set by Application.Quit: the host ends its frames.
+        /// </summary>
+        public static bool QuitRequested { get; internal set; }
+
+        /// <summary>
         /// One frame: pending Start, Update, the coroutines that are due, LateUpdate, then what
         /// was destroyed goes; time moves on by deltaTime.
         /// </summary>
@@ -65,6 +70,7 @@ namespace UnityEngine
                 DestroyNow(go);
             }
             m_DestroyQueue.Clear();
+            QuitRequested = false;
         }
 
         static bool IsRunning(MonoBehaviour s)

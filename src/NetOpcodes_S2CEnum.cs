@@ -1,0 +1,14 @@
+/// <summary>
+/// Table of server-to-client message codes that the client handles. Each value goes on the wire as
+/// a numeric message type, so the client and server must agree on every number.
+/// </summary>
+public class NetOpcodes_S2CEnum
+{
+	public static readonly int S2C_BIND_DEVICE_PASSPORT = 200033;
+
+	public static readonly int S2C_CHANGE_PWD = 200036;
+
+	public static readonly int S2C_GM_POP = 200090;
+
+	public static readonly int S2C_HANG_OFFLINE_ACTION = 200095;
+}

@@ -1,0 +1,17 @@
+using ProtoBuf;
+
+namespace net_protocol
+{
+    [ProtoContract]
+    public class C2SCreateUser
+    {
+        [ProtoMember(1)]
+        public string account;
+
+        [ProtoMember(2)]
+        public string password;
+
+        [ProtoMember(3)]
+        public int type;
+    }
+}

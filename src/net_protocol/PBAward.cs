@@ -1,0 +1,9 @@
+using ProtoBuf;
+
+namespace net_protocol
+{
+    [ProtoContract]
+    public class PBAward
+    {
+    }
+}
