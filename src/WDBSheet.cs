@@ -78,6 +78,14 @@ public class WDBSheet
         return m_LinesById[id].GetData<T>(field);
     }
 
+    /// <summary>
+    /// 按 ID 和字段名取值
+    /// </summary>
+    public object GetData(int id, string field)
+    {
+        return m_LinesById[id].GetData(m_Fields.IndexOf(field));
+    }
+
     public bool GetFieldByName(string name, out int field)
     {
         field = m_Fields.IndexOf(name);

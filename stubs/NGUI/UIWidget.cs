@@ -4,4 +4,11 @@ using UnityEngine;
 public class UIWidget : MonoBehaviour
 {
     public int depth;
+
+    /// <summary>
+    /// Sizes the widget to its art; there is no art here, so its size stays.
+    /// </summary>
+    public void MakePixelPerfect()
+    {
+    }
 }
