@@ -32,6 +32,9 @@ public class Client
     public delegate void OnChangePwdSuccess();
     public OnChangePwdSuccess ChangePwdSuccess;
 
+    public delegate void OnExpLevelChanged(bool isLevelUp);
+    public OnExpLevelChanged ExpLevelChanged;
+
     private delegate void NetHandler(byte[] body);
     private Dictionary<int, NetHandler> m_Handlers = new Dictionary<int, NetHandler>();
 
@@ -41,13 +44,17 @@ public class Client
         m_Handlers[NetOpcodes_S2CEnum.S2C_CHANGE_PWD] = OnChangePwd;
         m_Handlers[NetOpcodes_S2CEnum.S2C_HANG_OFFLINE_ACTION] = OnHangOffline;
         m_Handlers[NetOpcodes_S2CEnum.S2C_GM_POP] = OnGmPop;
+        m_Handlers[NetOpcodes_S2CEnum.S2C_ROLE_LEVEL] = OnRoleLevel;
     }
 
     /// <summary>
-    /// 启动：连接游戏服务器
+    /// 启动：资源版本过滤，连接游戏服务器
     /// </summary>
     public void Init()
     {
+        RFVersionManager.SharedInstance().ReadLocalVersionData();
+        TextAsset versions = (TextAsset)Resources.Load("Data/ResourceVersion", typeof(TextAsset));
+        RFVersionManager.SharedInstance().InitVersionDatas(versions.text);
         NetWork.Connect(GameDefine.ServerIP, GameDefine.ServerPort);
     }
 
@@ -115,6 +122,17 @@ public class Client
         if (PopGmBtn != null)
         {
             PopGmBtn();
+        }
+    }
+
+    void OnRoleLevel(byte[] body)
+    {
+        S2CRoleLevel msg = Parse<S2CRoleLevel>(body);
+        int oldLevel = ClientRole.level;
+        ClientRole.level = msg.level;
+        if (ExpLevelChanged != null)
+        {
+            ExpLevelChanged(msg.level > oldLevel);
         }
     }
 

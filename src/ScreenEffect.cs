@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// 屏幕特效
+/// </summary>
+public class ScreenEffect : MonoBehaviour
+{
+}
