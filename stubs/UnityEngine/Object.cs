@@ -36,12 +36,11 @@ namespace UnityEngine
 
         /// <summary>
         /// Copies a GameObject tree with its components; references inside the tree point at the
-        /// copies. A component copies its whole GameObject and gives back its own copy.
+        /// copies.
         /// </summary>
         public static Object Instantiate(Object original)
         {
-            Component component = original as Component;
-            GameObject source = component != null ? component.gameObject : (GameObject)original;
+            GameObject source = (GameObject)original;
             Dictionary<Object, Object> map = new Dictionary<Object, Object>();
             GameObject copy = CopyTree(source, null, map);
             copy.name = source.name + "(Clone)";
@@ -61,7 +60,7 @@ namespace UnityEngine
                     go.ActivateComponents();
                 }
             }
-            return component != null ? map[component] : copy;
+            return copy;
         }
 
         public static Object[] FindObjectsOfType(Type type)
@@ -72,10 +71,6 @@ namespace UnityEngine
                 if (!go.active || go.m_Destroyed)
                 {
                     continue;
-                }
-                if (type.IsInstanceOfType(go))
-                {
-                    found.Add(go);
                 }
                 foreach (Component c in go.m_Components)
                 {

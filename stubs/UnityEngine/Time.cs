@@ -4,7 +4,5 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; internal set; }
-
-        public static float fixedDeltaTime = 0.02f;
     }
 }
