@@ -5,6 +5,12 @@ public class CDataMgr
 {
     public static readonly WDBSheet Text = new WDBSheet("Text");
     public static readonly WDBSheet GameScene = new WDBSheet("GameScene");
+    public static readonly WDBSheet GodWeapon = new WDBSheet("GodWeapon");
+    public static readonly WDBSheet GodSoulElement = new WDBSheet("GodSoulElement");
+    public static readonly WDBSheet GodGongMing = new WDBSheet("GodGongMing");
+    public static readonly WDBSheet PublicEffect = new WDBSheet("PublicEffect");
+    public static readonly WDBSheet Barier = new WDBSheet("Barier");
+    public static readonly WDBSheet Barier_arrow = new WDBSheet("Barier_arrow");
 
     /// <summary>
     /// 客户端文字，表中没有的 ID 为空串
@@ -18,5 +24,14 @@ public class CDataMgr
     public static string GetText(EClientText id)
     {
         return GetText((int)id);
+    }
+
+    /// <summary>
+    /// 公共效果的名字，表中没有的为空串
+    /// </summary>
+    public static string GetPublicEffectString(int id)
+    {
+        WDBSheetLine line = PublicEffect.GetData(id);
+        return line != null ? line.GetData<string>(1) : string.Empty;
     }
 }

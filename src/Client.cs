@@ -11,6 +11,8 @@ public class Client
 {
     public static PBRole ClientRole = new PBRole();
     public static CNetWork NetWork = new CNetWork();
+    public static GodWeaponManager GodWeaponMgr = new GodWeaponManager();
+    public static GWBattleManager GWBattleMgr = new GWBattleManager();
 
     private EClientState m_State;
     public EClientState State
@@ -41,6 +43,7 @@ public class Client
         m_Handlers[NetOpcodes_S2CEnum.S2C_CHANGE_PWD] = OnChangePwd;
         m_Handlers[NetOpcodes_S2CEnum.S2C_HANG_OFFLINE_ACTION] = OnHangOffline;
         m_Handlers[NetOpcodes_S2CEnum.S2C_GM_POP] = OnGmPop;
+        m_Handlers[NetOpcodes_S2CEnum.S2C_GODWEAPON_LIST] = OnGodWeaponList;
     }
 
     /// <summary>
@@ -116,6 +119,13 @@ public class Client
         {
             PopGmBtn();
         }
+    }
+
+    void OnGodWeaponList(byte[] body)
+    {
+        S2CGodWeaponList msg = Parse<S2CGodWeaponList>(body);
+        GodWeaponMgr.init(msg);
+        GWBattleMgr.Init(msg);
     }
 
     public void QuitGame()

@@ -147,7 +147,7 @@ public class GodWeaponManager
     {
         if (m_gwList != null)
         {
-            m_gwList[gw.weapon_id - 1] = gw;
+            m_gwList[gw.weapon_id - 1] = null;
         }
     }
 
