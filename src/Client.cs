@@ -11,6 +11,8 @@ public class Client
 {
     public static PBRole ClientRole = new PBRole();
     public static CNetWork NetWork = new CNetWork();
+    public static GodWeaponManager GodWeaponMgr = new GodWeaponManager();
+    public static GWBattleManager GWBattleMgr = new GWBattleManager();
 
     private EClientState m_State;
     public EClientState State
@@ -45,6 +47,7 @@ public class Client
         m_Handlers[NetOpcodes_S2CEnum.S2C_HANG_OFFLINE_ACTION] = OnHangOffline;
         m_Handlers[NetOpcodes_S2CEnum.S2C_GM_POP] = OnGmPop;
         m_Handlers[NetOpcodes_S2CEnum.S2C_ROLE_LEVEL] = OnRoleLevel;
+        m_Handlers[NetOpcodes_S2CEnum.S2C_GODWEAPON_LIST] = OnGodWeaponList;
     }
 
     /// <summary>
@@ -134,6 +137,13 @@ public class Client
         {
             ExpLevelChanged(msg.level > oldLevel);
         }
+    }
+
+    void OnGodWeaponList(byte[] body)
+    {
+        S2CGodWeaponList msg = Parse<S2CGodWeaponList>(body);
+        GodWeaponMgr.init(msg);
+        GWBattleMgr.Init(msg);
     }
 
     public void QuitGame()

@@ -13,4 +13,6 @@ public class NetOpcodes_S2CEnum
 	public static readonly int S2C_HANG_OFFLINE_ACTION = 200095;
 
 	public static readonly int S2C_ROLE_LEVEL = 200490;
+
+	public static readonly int S2C_GODWEAPON_LIST = 200500;
 }
