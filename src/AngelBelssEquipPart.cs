@@ -105,12 +105,12 @@ public class AngelBelssEquipPart
         }
     }
 
-    /// <summary>
-    /// This does nothing, so a newly created item is shown only after a later set event or a full
-    /// refresh.
-    /// </summary>
     void OnItemCreated(CItem item)
     {
+        if (item.Const != null && InventoryFormula.GetBag(item.m_nSlot) == m_nEquipBag)
+        {
+            SetItemData(item, (int)item.Const.GetData(CEquipTableField.PartID));
+        }
     }	
 
 	void OnItemLoaded()

@@ -11,6 +11,7 @@ public class Client
 {
     public static PBRole ClientRole = new PBRole();
     public static CNetWork NetWork = new CNetWork();
+    public static CInventory Inventory = new CInventory();
 
     private EClientState m_State;
     public EClientState State
@@ -32,6 +33,15 @@ public class Client
     public delegate void OnChangePwdSuccess();
     public OnChangePwdSuccess ChangePwdSuccess;
 
+    public delegate void OnItemCreated(CItem item);
+    public OnItemCreated ItemCreated;
+
+    public delegate void OnItemSet(CItem item, int src_slot);
+    public OnItemSet ItemSet;
+
+    public delegate void OnItemDeleted(CItem item, int slot);
+    public OnItemDeleted ItemDeleted;
+
     private delegate void NetHandler(byte[] body);
     private Dictionary<int, NetHandler> m_Handlers = new Dictionary<int, NetHandler>();
 
@@ -41,6 +51,9 @@ public class Client
         m_Handlers[NetOpcodes_S2CEnum.S2C_CHANGE_PWD] = OnChangePwd;
         m_Handlers[NetOpcodes_S2CEnum.S2C_HANG_OFFLINE_ACTION] = OnHangOffline;
         m_Handlers[NetOpcodes_S2CEnum.S2C_GM_POP] = OnGmPop;
+        m_Handlers[NetOpcodes_S2CEnum.S2C_ITEM_CREATED] = OnItemCreate;
+        m_Handlers[NetOpcodes_S2CEnum.S2C_ITEM_SET] = OnItemMove;
+        m_Handlers[NetOpcodes_S2CEnum.S2C_ITEM_DELETED] = OnItemDelete;
     }
 
     /// <summary>
@@ -115,6 +128,36 @@ public class Client
         if (PopGmBtn != null)
         {
             PopGmBtn();
+        }
+    }
+
+    void OnItemCreate(byte[] body)
+    {
+        S2CItemCreated msg = Parse<S2CItemCreated>(body);
+        CItem item = Inventory.CreateItem(msg.slot, msg.item_id);
+        if (ItemCreated != null)
+        {
+            ItemCreated(item);
+        }
+    }
+
+    void OnItemMove(byte[] body)
+    {
+        S2CItemSet msg = Parse<S2CItemSet>(body);
+        CItem item = Inventory.SetItem(msg.src_slot, msg.slot);
+        if (item != null && ItemSet != null)
+        {
+            ItemSet(item, msg.src_slot);
+        }
+    }
+
+    void OnItemDelete(byte[] body)
+    {
+        S2CItemDeleted msg = Parse<S2CItemDeleted>(body);
+        CItem item = Inventory.DeleteItem(msg.slot);
+        if (item != null && ItemDeleted != null)
+        {
+            ItemDeleted(item, msg.slot);
         }
     }
 

@@ -11,4 +11,10 @@ public class NetOpcodes_S2CEnum
 	public static readonly int S2C_GM_POP = 200090;
 
 	public static readonly int S2C_HANG_OFFLINE_ACTION = 200095;
+
+	public static readonly int S2C_ITEM_CREATED = 200540;
+
+	public static readonly int S2C_ITEM_SET = 200541;
+
+	public static readonly int S2C_ITEM_DELETED = 200542;
 }

@@ -24,6 +24,9 @@ public static class Helpers
             if (!Client.NetWork.IsConnected())
             {
                 Singleton<Client>.Instance.Init();
+                // Once the server has read from the new connection, its pushes reach it.
+                Client.NetWork.SendNetEmptyMessage(0);
+                s_Server.WaitRequest(0, 2000);
             }
             s_Server.ClearRequests();
             return s_Server;
