@@ -11,6 +11,7 @@ public class CDataMgr
     public static readonly WDBSheet PublicEffect = new WDBSheet("PublicEffect");
     public static readonly WDBSheet Barier = new WDBSheet("Barier");
     public static readonly WDBSheet Barier_arrow = new WDBSheet("Barier_arrow");
+    public static readonly WDBSheet Equip = new WDBSheet("Equip");
 
     /// <summary>
     /// 客户端文字，表中没有的 ID 为空串

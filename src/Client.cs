@@ -13,6 +13,7 @@ public class Client
     public static CNetWork NetWork = new CNetWork();
     public static GodWeaponManager GodWeaponMgr = new GodWeaponManager();
     public static GWBattleManager GWBattleMgr = new GWBattleManager();
+    public static CInventory Inventory = new CInventory();
 
     private EClientState m_State;
     public EClientState State
@@ -37,6 +38,15 @@ public class Client
     public delegate void OnExpLevelChanged(bool isLevelUp);
     public OnExpLevelChanged ExpLevelChanged;
 
+    public delegate void OnItemCreated(CItem item);
+    public OnItemCreated ItemCreated;
+
+    public delegate void OnItemSet(CItem item, int src_slot);
+    public OnItemSet ItemSet;
+
+    public delegate void OnItemDeleted(CItem item, int slot);
+    public OnItemDeleted ItemDeleted;
+
     private delegate void NetHandler(byte[] body);
     private Dictionary<int, NetHandler> m_Handlers = new Dictionary<int, NetHandler>();
 
@@ -48,6 +58,9 @@ public class Client
         m_Handlers[NetOpcodes_S2CEnum.S2C_GM_POP] = OnGmPop;
         m_Handlers[NetOpcodes_S2CEnum.S2C_ROLE_LEVEL] = OnRoleLevel;
         m_Handlers[NetOpcodes_S2CEnum.S2C_GODWEAPON_LIST] = OnGodWeaponList;
+        m_Handlers[NetOpcodes_S2CEnum.S2C_ITEM_CREATED] = OnItemCreate;
+        m_Handlers[NetOpcodes_S2CEnum.S2C_ITEM_SET] = OnItemMove;
+        m_Handlers[NetOpcodes_S2CEnum.S2C_ITEM_DELETED] = OnItemDelete;
     }
 
     /// <summary>
@@ -144,6 +157,36 @@ public class Client
         S2CGodWeaponList msg = Parse<S2CGodWeaponList>(body);
         GodWeaponMgr.init(msg);
         GWBattleMgr.Init(msg);
+    }
+
+    void OnItemCreate(byte[] body)
+    {
+        S2CItemCreated msg = Parse<S2CItemCreated>(body);
+        CItem item = Inventory.CreateItem(msg.slot, msg.item_id);
+        if (ItemCreated != null)
+        {
+            ItemCreated(item);
+        }
+    }
+
+    void OnItemMove(byte[] body)
+    {
+        S2CItemSet msg = Parse<S2CItemSet>(body);
+        CItem item = Inventory.SetItem(msg.src_slot, msg.slot);
+        if (item != null && ItemSet != null)
+        {
+            ItemSet(item, msg.src_slot);
+        }
+    }
+
+    void OnItemDelete(byte[] body)
+    {
+        S2CItemDeleted msg = Parse<S2CItemDeleted>(body);
+        CItem item = Inventory.DeleteItem(msg.slot);
+        if (item != null && ItemDeleted != null)
+        {
+            ItemDeleted(item, msg.slot);
+        }
     }
 
     public void QuitGame()

@@ -15,4 +15,10 @@ public class NetOpcodes_S2CEnum
 	public static readonly int S2C_ROLE_LEVEL = 200490;
 
 	public static readonly int S2C_GODWEAPON_LIST = 200500;
+
+	public static readonly int S2C_ITEM_CREATED = 200540;
+
+	public static readonly int S2C_ITEM_SET = 200541;
+
+	public static readonly int S2C_ITEM_DELETED = 200542;
 }
