@@ -1399,8 +1399,8 @@ public class BufferControl :ControlActionBase
                 ModelGameObject mgo = m_sSceneControl.GetGameObject(this.SessionId);
                 if (null != mgo)
                 {
-                    // CanAttack is set to false here, but Processing19000 only calls Display and
-                    // leaves CanAttack false after the buff ends.
+                    // CanAttack is set to false here; Processing19000 gives it back when the buff
+                    // ends.
                     mgo.CanAttack = false;
                 }
             }
@@ -1420,6 +1420,11 @@ public class BufferControl :ControlActionBase
             if (null != m_cMove)
             {
                 m_cMove.Display();
+            }
+            ModelGameObject mgo = null != m_sSceneControl ? m_sSceneControl.GetGameObject(this.SessionId) : null;
+            if (null != mgo)
+            {
+                mgo.CanAttack = true;
             }
             RemoveBuffer(model);
         }

@@ -35,6 +35,13 @@ namespace EasyMotion2D
             return true;
         }
 
+        /// <summary>
+        /// Computes the playing frame's data: the clips here have no frames, so there is none.
+        /// </summary>
+        public void CalculateData()
+        {
+        }
+
         public bool IsPlaying(string name)
         {
             return m_Playing == name;

@@ -1,0 +1,6 @@
+/// <summary>
+/// 怪物的 AI 控制，眩晕时由 Working 停下
+/// </summary>
+public class MonsterAIControl : ControlActionBase
+{
+}
