@@ -12,6 +12,8 @@ public class CDataMgr
     public static readonly WDBSheet Barier = new WDBSheet("Barier");
     public static readonly WDBSheet Barier_arrow = new WDBSheet("Barier_arrow");
     public static readonly WDBSheet Equip = new WDBSheet("Equip");
+    public static readonly WDBSheet Buffer = new WDBSheet("Buffer");
+    public static readonly WDBSheet Effect = new WDBSheet("Effect");
 
     /// <summary>
     /// 客户端文字，表中没有的 ID 为空串
