@@ -11,6 +11,7 @@ public class Client
 {
     public static PBRole ClientRole = new PBRole();
     public static CNetWork NetWork = new CNetWork();
+    public static BattleManager BattleMgr = new BattleManager();
 
     private EClientState m_State;
     public EClientState State
@@ -32,6 +33,9 @@ public class Client
     public delegate void OnChangePwdSuccess();
     public OnChangePwdSuccess ChangePwdSuccess;
 
+    public delegate void OnBattleStarAward(int battleId);
+    public OnBattleStarAward BattleStarAward;
+
     private delegate void NetHandler(byte[] body);
     private Dictionary<int, NetHandler> m_Handlers = new Dictionary<int, NetHandler>();
 
@@ -41,6 +45,7 @@ public class Client
         m_Handlers[NetOpcodes_S2CEnum.S2C_CHANGE_PWD] = OnChangePwd;
         m_Handlers[NetOpcodes_S2CEnum.S2C_HANG_OFFLINE_ACTION] = OnHangOffline;
         m_Handlers[NetOpcodes_S2CEnum.S2C_GM_POP] = OnGmPop;
+        m_Handlers[NetOpcodes_S2CEnum.S2C_SCENE_BATTLE_AWARD] = OnSceneBattleAward;
     }
 
     /// <summary>
@@ -115,6 +120,19 @@ public class Client
         if (PopGmBtn != null)
         {
             PopGmBtn();
+        }
+    }
+
+    /// <summary>
+    /// 战役星级奖励已领取：记入角色的领取记录
+    /// </summary>
+    void OnSceneBattleAward(byte[] body)
+    {
+        S2CSceneBattleAward msg = Parse<S2CSceneBattleAward>(body);
+        ClientRole.battle_award += "," + msg.battle_id;
+        if (BattleStarAward != null)
+        {
+            BattleStarAward(msg.battle_id);
         }
     }
 

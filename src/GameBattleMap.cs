@@ -410,12 +410,7 @@ public class GameBattleMap : MonoBehaviour
     }
     void GetedStarAward(int idx)
     {
-        // A battle that already has an entry keeps its stored value here; only the box sprite
-        // changes.
-        if (!BattleStarAwardDic.ContainsKey(idx))
-        {
-            BattleStarAwardDic.Add(idx, true);
-        }
+        BattleStarAwardDic[idx] = true;
         foreach (tmpMapObj Map in m_MapObj)
         {
             if (Map.MapIdx == idx)

@@ -11,4 +11,6 @@ public class NetOpcodes_S2CEnum
 	public static readonly int S2C_GM_POP = 200090;
 
 	public static readonly int S2C_HANG_OFFLINE_ACTION = 200095;
+
+	public static readonly int S2C_SCENE_BATTLE_AWARD = 200211;
 }

@@ -100,6 +100,11 @@ public class GameServer
         {
             Send(client, NetOpcodes_S2CEnum.S2C_CHANGE_PWD, new S2CResult());
         }
+        else if (opcode == NetOpcodes_C2SEnum.C2S_SCENE_BATTLE_AWARD)
+        {
+            C2SSceneBattleAward request = ProtoBuf.Serializer.Deserialize<C2SSceneBattleAward>(new MemoryStream(body));
+            Send(client, NetOpcodes_S2CEnum.S2C_SCENE_BATTLE_AWARD, new S2CSceneBattleAward { battle_id = request.battle_id });
+        }
     }
 
     /// <summary>
