@@ -72,8 +72,7 @@ public class ActivityUI : MonoBehaviour
 	
 	void RefreshArrow()
 	{	
-		// The arrows are rebuilt only when the page changes. A middle page leaves them as they
-		// were on the previous page.
+		// The arrows are rebuilt only when the page changes.
 		if( m_iPage != pageContoler.GetLastPage() )
 		{
 			if( pageContoler.GetLastPage() == 0 )
@@ -85,6 +84,11 @@ public class ActivityUI : MonoBehaviour
 			{
 				LeftBtn.SetActiveRecursively( true );
 				RightBtn.SetActiveRecursively( false );
+			}
+			else
+			{
+				LeftBtn.SetActiveRecursively( true );
+				RightBtn.SetActiveRecursively( true );
 			}
 			
 			m_iPage = pageContoler.GetLastPage();

@@ -5,6 +5,7 @@ public class CDataMgr
 {
     public static readonly WDBSheet Text = new WDBSheet("Text");
     public static readonly WDBSheet GameScene = new WDBSheet("GameScene");
+    public static readonly WDBSheet Activity = new WDBSheet("Activity");
 
     /// <summary>
     /// 客户端文字，表中没有的 ID 为空串

@@ -12,6 +12,7 @@ public class Client
     public static PBRole ClientRole = new PBRole();
     public static CNetWork NetWork = new CNetWork();
     public static BattleManager BattleMgr = new BattleManager();
+    public static ActivityManager ActivityMgr = new ActivityManager();
 
     private EClientState m_State;
     public EClientState State
