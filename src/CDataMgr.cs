@@ -14,6 +14,7 @@ public class CDataMgr
     public static readonly WDBSheet Equip = new WDBSheet("Equip");
     public static readonly WDBSheet Buffer = new WDBSheet("Buffer");
     public static readonly WDBSheet Effect = new WDBSheet("Effect");
+    public static readonly WDBSheet Activity = new WDBSheet("Activity");
 
     /// <summary>
     /// 客户端文字，表中没有的 ID 为空串

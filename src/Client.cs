@@ -14,6 +14,8 @@ public class Client
     public static GodWeaponManager GodWeaponMgr = new GodWeaponManager();
     public static GWBattleManager GWBattleMgr = new GWBattleManager();
     public static CInventory Inventory = new CInventory();
+    public static BattleManager BattleMgr = new BattleManager();
+    public static ActivityManager ActivityMgr = new ActivityManager();
 
     private EClientState m_State;
     public EClientState State
@@ -47,6 +49,9 @@ public class Client
     public delegate void OnItemDeleted(CItem item, int slot);
     public OnItemDeleted ItemDeleted;
 
+    public delegate void OnBattleStarAward(int battleId);
+    public OnBattleStarAward BattleStarAward;
+
     private delegate void NetHandler(byte[] body);
     private Dictionary<int, NetHandler> m_Handlers = new Dictionary<int, NetHandler>();
 
@@ -61,6 +66,7 @@ public class Client
         m_Handlers[NetOpcodes_S2CEnum.S2C_ITEM_CREATED] = OnItemCreate;
         m_Handlers[NetOpcodes_S2CEnum.S2C_ITEM_SET] = OnItemMove;
         m_Handlers[NetOpcodes_S2CEnum.S2C_ITEM_DELETED] = OnItemDelete;
+        m_Handlers[NetOpcodes_S2CEnum.S2C_SCENE_BATTLE_AWARD] = OnSceneBattleAward;
     }
 
     /// <summary>
@@ -186,6 +192,19 @@ public class Client
         if (item != null && ItemDeleted != null)
         {
             ItemDeleted(item, msg.slot);
+        }
+    }
+
+    /// <summary>
+    /// 战役星级奖励已领取：记入角色的领取记录
+    /// </summary>
+    void OnSceneBattleAward(byte[] body)
+    {
+        S2CSceneBattleAward msg = Parse<S2CSceneBattleAward>(body);
+        ClientRole.battle_award += "," + msg.battle_id;
+        if (BattleStarAward != null)
+        {
+            BattleStarAward(msg.battle_id);
         }
     }
 

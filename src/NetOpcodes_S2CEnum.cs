@@ -21,4 +21,6 @@ public class NetOpcodes_S2CEnum
 	public static readonly int S2C_ITEM_SET = 200541;
 
 	public static readonly int S2C_ITEM_DELETED = 200542;
+
+	public static readonly int S2C_SCENE_BATTLE_AWARD = 200211;
 }
