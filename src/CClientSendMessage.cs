@@ -36,4 +36,16 @@ public class CClientSendMessage
         msg.user_id = userId;
         Client.NetWork.SendNetMessage(NetOpcodes_C2SEnum.C2S_CHANGE_PWD, msg);
     }
+
+    public static void SendKakaoInviteInit()
+    {
+        Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_SNS_INIT);
+    }
+
+    public static void SendKakaoInviteRecord(long friendId)
+    {
+        C2SSnsSend msg = new C2SSnsSend();
+        msg.friend_id = friendId;
+        Client.NetWork.SendNetMessage(NetOpcodes_C2SEnum.C2S_SNS_SEND, msg);
+    }
 }

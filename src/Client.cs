@@ -32,6 +32,10 @@ public class Client
     public delegate void OnChangePwdSuccess();
     public OnChangePwdSuccess ChangePwdSuccess;
 
+    public delegate void OnKakaoInvite(KakaoInviteData data);
+    public OnKakaoInvite KakaoInviteInit;
+    public OnKakaoInvite KakaoInviteAward;
+
     private delegate void NetHandler(byte[] body);
     private Dictionary<int, NetHandler> m_Handlers = new Dictionary<int, NetHandler>();
 
@@ -41,14 +45,18 @@ public class Client
         m_Handlers[NetOpcodes_S2CEnum.S2C_CHANGE_PWD] = OnChangePwd;
         m_Handlers[NetOpcodes_S2CEnum.S2C_HANG_OFFLINE_ACTION] = OnHangOffline;
         m_Handlers[NetOpcodes_S2CEnum.S2C_GM_POP] = OnGmPop;
+        m_Handlers[NetOpcodes_S2CEnum.S2C_SNS_INIT] = OnSnsInit;
+        m_Handlers[NetOpcodes_S2CEnum.S2C_SNS_AWARD] = OnSnsAward;
     }
 
     /// <summary>
-    /// 启动：连接游戏服务器
+    /// 启动：连接游戏服务器，建立与平台SDK的通信
     /// </summary>
     public void Init()
     {
         NetWork.Connect(GameDefine.ServerIP, GameDefine.ServerPort);
+        PlatformSdkMessageController.SharedInstance();
+        Singleton<PlatformCall>.Instance.Call("U3dInit");
     }
 
     /// <summary>
@@ -115,6 +123,33 @@ public class Client
         if (PopGmBtn != null)
         {
             PopGmBtn();
+        }
+    }
+
+    static KakaoInviteData ToInviteData(S2CSnsInvite msg)
+    {
+        KakaoInviteData data = new KakaoInviteData();
+        data.curInviteCount = msg.cur_invite_count;
+        data.nextAwardCount = msg.next_award_count;
+        data.nextAwardItemID = msg.next_award_item_id;
+        data.nextAwardItemCount = msg.next_award_item_count;
+        data.sendedUserIDList.AddRange(msg.sended_user_ids);
+        return data;
+    }
+
+    void OnSnsInit(byte[] body)
+    {
+        if (KakaoInviteInit != null)
+        {
+            KakaoInviteInit(ToInviteData(Parse<S2CSnsInvite>(body)));
+        }
+    }
+
+    void OnSnsAward(byte[] body)
+    {
+        if (KakaoInviteAward != null)
+        {
+            KakaoInviteAward(ToInviteData(Parse<S2CSnsInvite>(body)));
         }
     }
 

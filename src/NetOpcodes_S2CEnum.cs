@@ -11,4 +11,8 @@ public class NetOpcodes_S2CEnum
 	public static readonly int S2C_GM_POP = 200090;
 
 	public static readonly int S2C_HANG_OFFLINE_ACTION = 200095;
+
+	public static readonly int S2C_SNS_AWARD = 200530;
+
+	public static readonly int S2C_SNS_INIT = 201001;
 }

@@ -46,9 +46,23 @@ public class PlatformState
     public void U3dFBInvite(string userID, string serverCode, string roleID)
     {
         Debug.Log("U3dFBInvite");
-        // The arguments go to Java in this order, which is not the order of this method's
-        // parameters.
-        mAndroidObj.Call("U3dFBInvite", serverCode, roleID, userID);
+        mAndroidObj.Call("U3dFBInvite", userID, serverCode, roleID);
+    }
+
+    //kakao
+    public void U3dRequestFriends()
+    {
+        mAndroidObj.Call("U3dRequestFriends");
+    }
+
+    public void U3dSendMessage(string friendId, string message)
+    {
+        mAndroidObj.Call("U3dSendMessage", friendId, message);
+    }
+
+    public void U3dPostStory(string imagePath)
+    {
+        mAndroidObj.Call("U3dPostStory", imagePath);
     }
 
     public void U3dPausedStateChanged()

@@ -13,6 +13,7 @@ public class GameServer
     TcpListener m_Listener;
     List<NetworkStream> m_Clients = new List<NetworkStream>();
     List<KeyValuePair<int, byte[]>> m_Requests = new List<KeyValuePair<int, byte[]>>();
+    List<long> m_InvitedIds = new List<long>();
 
     /// <summary>
     /// Starts listening on 127.0.0.1 at that port; 0 picks a free one.
@@ -99,6 +100,14 @@ public class GameServer
         else if (opcode == NetOpcodes_C2SEnum.C2S_CHANGE_PWD)
         {
             Send(client, NetOpcodes_S2CEnum.S2C_CHANGE_PWD, new S2CResult());
+        }
+        else if (opcode == NetOpcodes_C2SEnum.C2S_SNS_SEND)
+        {
+            m_InvitedIds.Add(ProtoBuf.Serializer.Deserialize<C2SSnsSend>(new MemoryStream(body)).friend_id);
+        }
+        else if (opcode == NetOpcodes_C2SEnum.C2S_SNS_INIT)
+        {
+            Send(client, NetOpcodes_S2CEnum.S2C_SNS_INIT, new S2CSnsInvite { sended_user_ids = new List<long>(m_InvitedIds) });
         }
     }
 

@@ -13,6 +13,20 @@ namespace UnityEngine
 
         public static string loadedLevelName { get; private set; }
 
+        public static bool isPlaying
+        {
+            get { return true; }
+        }
+
+        /// <summary>
+        /// Writes a blank PNG (there is no screen); a bare file name goes under persistentDataPath.
+        /// </summary>
+        public static void CaptureScreenshot(string filename)
+        {
+            File.WriteAllBytes(Path.Combine(persistentDataPath, filename), Convert.FromBase64String(
+                "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAAC0lEQVR4nGNgAAIAAAUAAXpeqz8AAAAASUVORK5CYII="));
+        }
+
         public static void LoadLevelAsync(string levelName)
         {
             Debug.Log("Application.LoadLevelAsync " + levelName);

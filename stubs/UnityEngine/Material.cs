@@ -3,6 +3,12 @@ namespace UnityEngine
 {
     public class Material : Object
     {
+        public Material(Shader shader)
+        {
+        }
+
+        public Texture mainTexture { get; set; }
+
         public void SetFloat(string propertyName, float value)
         {
         }
