@@ -52,6 +52,10 @@ public class Client
     public delegate void OnBattleStarAward(int battleId);
     public OnBattleStarAward BattleStarAward;
 
+    public delegate void OnKakaoInvite(KakaoInviteData data);
+    public OnKakaoInvite KakaoInviteInit;
+    public OnKakaoInvite KakaoInviteAward;
+
     private delegate void NetHandler(byte[] body);
     private Dictionary<int, NetHandler> m_Handlers = new Dictionary<int, NetHandler>();
 
@@ -67,10 +71,12 @@ public class Client
         m_Handlers[NetOpcodes_S2CEnum.S2C_ITEM_SET] = OnItemMove;
         m_Handlers[NetOpcodes_S2CEnum.S2C_ITEM_DELETED] = OnItemDelete;
         m_Handlers[NetOpcodes_S2CEnum.S2C_SCENE_BATTLE_AWARD] = OnSceneBattleAward;
+        m_Handlers[NetOpcodes_S2CEnum.S2C_SNS_INIT] = OnSnsInit;
+        m_Handlers[NetOpcodes_S2CEnum.S2C_SNS_AWARD] = OnSnsAward;
     }
 
     /// <summary>
-    /// 启动：资源版本过滤，连接游戏服务器
+    /// 启动：资源版本过滤，连接游戏服务器，建立与平台SDK的通信
     /// </summary>
     public void Init()
     {
@@ -78,6 +84,8 @@ public class Client
         TextAsset versions = (TextAsset)Resources.Load("Data/ResourceVersion", typeof(TextAsset));
         RFVersionManager.SharedInstance().InitVersionDatas(versions.text);
         NetWork.Connect(GameDefine.ServerIP, GameDefine.ServerPort);
+        PlatformSdkMessageController.SharedInstance();
+        Singleton<PlatformCall>.Instance.Call("U3dInit");
     }
 
     /// <summary>
@@ -205,6 +213,33 @@ public class Client
         if (BattleStarAward != null)
         {
             BattleStarAward(msg.battle_id);
+        }
+    }
+
+    static KakaoInviteData ToInviteData(S2CSnsInvite msg)
+    {
+        KakaoInviteData data = new KakaoInviteData();
+        data.curInviteCount = msg.cur_invite_count;
+        data.nextAwardCount = msg.next_award_count;
+        data.nextAwardItemID = msg.next_award_item_id;
+        data.nextAwardItemCount = msg.next_award_item_count;
+        data.sendedUserIDList.AddRange(msg.sended_user_ids);
+        return data;
+    }
+
+    void OnSnsInit(byte[] body)
+    {
+        if (KakaoInviteInit != null)
+        {
+            KakaoInviteInit(ToInviteData(Parse<S2CSnsInvite>(body)));
+        }
+    }
+
+    void OnSnsAward(byte[] body)
+    {
+        if (KakaoInviteAward != null)
+        {
+            KakaoInviteAward(ToInviteData(Parse<S2CSnsInvite>(body)));
         }
     }
 

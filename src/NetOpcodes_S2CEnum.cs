@@ -23,4 +23,8 @@ public class NetOpcodes_S2CEnum
 	public static readonly int S2C_ITEM_DELETED = 200542;
 
 	public static readonly int S2C_SCENE_BATTLE_AWARD = 200211;
+
+	public static readonly int S2C_SNS_AWARD = 200530;
+
+	public static readonly int S2C_SNS_INIT = 201001;
 }

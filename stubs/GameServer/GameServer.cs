@@ -13,6 +13,7 @@ public class GameServer
     TcpListener m_Listener;
     List<NetworkStream> m_Clients = new List<NetworkStream>();
     List<KeyValuePair<int, byte[]>> m_Requests = new List<KeyValuePair<int, byte[]>>();
+    List<long> m_InvitedIds = new List<long>();
 
     /// <summary>
     /// Starts listening on 127.0.0.1 at that port; 0 picks a free one.
@@ -104,6 +105,14 @@ public class GameServer
         {
             C2SSceneBattleAward request = ProtoBuf.Serializer.Deserialize<C2SSceneBattleAward>(new MemoryStream(body));
             Send(client, NetOpcodes_S2CEnum.S2C_SCENE_BATTLE_AWARD, new S2CSceneBattleAward { battle_id = request.battle_id });
+        }
+        else if (opcode == NetOpcodes_C2SEnum.C2S_SNS_SEND)
+        {
+            m_InvitedIds.Add(ProtoBuf.Serializer.Deserialize<C2SSnsSend>(new MemoryStream(body)).friend_id);
+        }
+        else if (opcode == NetOpcodes_C2SEnum.C2S_SNS_INIT)
+        {
+            Send(client, NetOpcodes_S2CEnum.S2C_SNS_INIT, new S2CSnsInvite { sended_user_ids = new List<long>(m_InvitedIds) });
         }
     }
 
