@@ -13,7 +13,7 @@ public class PlatformCall
         MethodInfo info = typeof(PlatformState).GetMethod(method);
         if (info == null)
         {
-            Debug.Log("PlatformCall: PlatformState has no " + method);
+            Debug.Log("PlatformCall: PlatformState has no " + method + "(" + string.Join(", ", args) + ")");
             return;
         }
         info.Invoke(m_State, args);

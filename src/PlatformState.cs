@@ -49,22 +49,6 @@ public class PlatformState
         mAndroidObj.Call("U3dFBInvite", userID, serverCode, roleID);
     }
 
-    //kakao
-    public void U3dRequestFriends()
-    {
-        mAndroidObj.Call("U3dRequestFriends");
-    }
-
-    public void U3dSendMessage(string friendId, string message)
-    {
-        mAndroidObj.Call("U3dSendMessage", friendId, message);
-    }
-
-    public void U3dPostStory(string imagePath)
-    {
-        mAndroidObj.Call("U3dPostStory", imagePath);
-    }
-
     public void U3dPausedStateChanged()
     {
         mAndroidObj.Call(BridgeUtil.Unity2SdkPausedStateChanged);

@@ -4,23 +4,13 @@ using net_protocol;
 using UnityEngine;
 using Xunit;
 
-/// <summary>
-/// Keeps the SDK callbacks its object gets.
-/// </summary>
-public class SdkListener : MonoBehaviour
-{
-    public List<string> got = new List<string>();
-
-    void OnSdk2UnityDebug(string message)
-    {
-        got.Add(message);
-    }
-}
-
-public class PlatformTests
+public class PlatformTests : System.IDisposable
 {
     GameServer m_Server;
     UILabel m_Tip;
+    TextWriter m_Console = System.Console.Out;
+    // What the program logs: PlatformCall logs each call that PlatformState has no method for.
+    StringWriter m_Log = new StringWriter();
 
     public PlatformTests()
     {
@@ -28,6 +18,12 @@ public class PlatformTests
         m_Server = Helpers.Server;
         m_Tip = Helpers.Tip();
         AndroidJavaObject.calls.Clear();
+        System.Console.SetOut(m_Log);
+    }
+
+    public void Dispose()
+    {
+        System.Console.SetOut(m_Console);
     }
 
     static GameObject Sdk()
@@ -101,7 +97,7 @@ public class PlatformTests
         new GameObject("StoryBtn").AddComponent<ScreenshotPostKakaoStory>().OnScreenshot();
         string path = Application.persistentDataPath + "/kakaostroyscreenshot.png";
         Assert.True(File.Exists(path));
-        Assert.Contains("U3dPostStory(" + path + ")", AndroidJavaObject.calls);
+        Assert.Contains("has no U3dPostStory(" + path + ")", m_Log.ToString());
 
         Sdk().SendMessage("OnSdk2UnityPostStory", "{}");
         Assert.Equal(CDataMgr.GetText(8406), m_Tip.text);
@@ -114,7 +110,7 @@ public class PlatformTests
     {
         KakaoFriendController ctrl = FriendPanel();
         Assert.NotNull(m_Server.WaitRequest(NetOpcodes_C2SEnum.C2S_SNS_INIT, 2000));
-        Assert.True(Helpers.Pump(() => AndroidJavaObject.calls.Contains("U3dRequestFriends()")));
+        Assert.True(Helpers.Pump(() => m_Log.ToString().Contains("has no U3dRequestFriends()")));
 
         ctrl.refreshBtn.enable = false;
         Sdk().SendMessage("OnSdk2UnityFriendsError", "{\"message\":\"No friends\"}");
@@ -131,7 +127,7 @@ public class PlatformTests
         string head = new System.Uri(Path.Combine(Application.persistentDataPath, "head.png")).AbsoluteUri;
         unapp.Add(new KakaoFriendData { userID = 9001, nickName = "Ann", profileImageUrl = head });
         KakaoFriendController ctrl = FriendPanel();
-        Assert.True(Helpers.Pump(() => AndroidJavaObject.calls.Contains("U3dRequestFriends()")));
+        Assert.True(Helpers.Pump(() => m_Log.ToString().Contains("has no U3dRequestFriends()")));
         // Only the Korean version loads the SDK's friend list; here the list is given.
         ctrl.tableView.dataSource = ctrl;
         ctrl.SendMessage("OnUnappFriendBtnChoose", null);
@@ -141,17 +137,17 @@ public class PlatformTests
         Assert.True(Helpers.Pump(() => cell.imageTexture.material != null));
 
         cell.SendMessage("OnOperationBtnClick");
-        Assert.True(Helpers.Pump(() => AndroidJavaObject.calls.Exists(c => c.StartsWith("U3dSendMessage(9001, "))));
+        Assert.True(Helpers.Pump(() => m_Log.ToString().Contains("has no U3dSendMessage(9001, ")));
         Sdk().SendMessage("OnSdk2UnitySendMessage", "{}");
         Assert.Equal(9001, Helpers.Request<C2SSnsSend>(NetOpcodes_C2SEnum.C2S_SNS_SEND).friend_id);
         Assert.Equal(CDataMgr.GetText(8390), cell.operationLabel.text);
         Assert.Equal(CDataMgr.GetText(8406), m_Tip.text);
 
         // Opened again, the server's invite data marks the reused cell; an award push updates the hint.
-        AndroidJavaObject.calls.Clear();
+        m_Log.GetStringBuilder().Clear();
         ctrl.gameObject.active = false;
         ctrl.gameObject.active = true;
-        Assert.True(Helpers.Pump(() => AndroidJavaObject.calls.Contains("U3dRequestFriends()")));
+        Assert.True(Helpers.Pump(() => m_Log.ToString().Contains("has no U3dRequestFriends()")));
         ctrl.SendMessage("OnUnappFriendBtnChoose", null);
         Assert.Single(ctrl.tableView.GetComponentsInChildren<KakaoFriendCell>());
         Assert.Same(cell, ctrl.tableView.GetComponentInChildren<KakaoFriendCell>());
