@@ -5,7 +5,7 @@ using UnityEngine;
 
 /// <summary>
 /// The start: does the host's part (the engine's scene and frame loop) for the game hall. It starts the
-/// stand-in server on 127.0.0.1, connects the client, builds the hall as its scene holds it, runs frames
+/// stand-in server on 127.0.0.1, connects the client, logs in, builds the hall as its scene holds it, runs frames
 /// and prints what happens; the resource message box's button quits.
 /// </summary>
 public class Example
@@ -13,11 +13,18 @@ public class Example
     static int Main()
     {
         GameServer server = new GameServer(0);
+        server.Login.role.level = 15;
         GameDefine.ServerPort = server.Port;
         Singleton<Client>.Instance.Init();
         Console.WriteLine("Connected to the game server at 127.0.0.1:" + server.Port + ": " + Client.NetWork.IsConnected());
 
-        Client.ClientRole.level = 15;
+        CClientSendMessage.SendQuickLogin();
+        for (int i = 0; i < 100 && Client.ClientRole.level == 0; ++i)
+        {
+            Thread.Sleep(10);
+            Singleton<Client>.Instance.Update();
+        }
+        Console.WriteLine("Logged in; the server gave role level " + Client.ClientRole.level);
         GameObject panel = new GameObject("MainUIPanel");
         GameObject hall = new GameObject("GameHall");
         hall.active = false;

@@ -102,10 +102,9 @@ public class BufferControl :ControlActionBase
     /// </summary>
     void Update()
 	{
-        // The Processing handlers remove expired entries from this list while the loop walks it by
-        // index. After each removal the next entry is skipped for one frame and handled on the
-        // following frame.
-        for (int i = 0; i < m_mBuffers.Count; ++i)
+        // The Processing handlers remove expired entries from this list, so it is walked from the
+        // end: a removal leaves the entries still to be handled where they are.
+        for (int i = m_mBuffers.Count - 1; i >= 0; --i)
         {
             ProcessBuffering(m_mBuffers[i]);
         }
@@ -432,9 +431,6 @@ public class BufferControl :ControlActionBase
                                 {
                                     AllWorking(true);
                                 }
-                                // Removing from m_mBuffers here shifts later entries down during
-                                // Update's index loop, so the entry after this one is skipped
-                                // until the next frame.
                                 m_mBuffers.Remove(buffer);
                                 buffer = null;
                                 m_cSwoonEffect = null;

@@ -64,9 +64,12 @@ public class Client
         m_Handlers[NetOpcodes_S2CEnum.S2C_BIND_DEVICE_PASSPORT] = OnBindDevicePassport;
         m_Handlers[NetOpcodes_S2CEnum.S2C_CHANGE_PWD] = OnChangePwd;
         m_Handlers[NetOpcodes_S2CEnum.S2C_HANG_OFFLINE_ACTION] = OnHangOffline;
+        m_Handlers[NetOpcodes_S2CEnum.S2C_LOGIN] = OnLogin;
         m_Handlers[NetOpcodes_S2CEnum.S2C_GM_POP] = OnGmPop;
         m_Handlers[NetOpcodes_S2CEnum.S2C_ROLE_LEVEL] = OnRoleLevel;
         m_Handlers[NetOpcodes_S2CEnum.S2C_GODWEAPON_LIST] = OnGodWeaponList;
+        m_Handlers[NetOpcodes_S2CEnum.S2C_GODWEAPON_UPDATE] = OnGodWeaponUpdate;
+        m_Handlers[NetOpcodes_S2CEnum.S2C_GODWEAPON_DELETE] = OnGodWeaponDelete;
         m_Handlers[NetOpcodes_S2CEnum.S2C_ITEM_CREATED] = OnItemCreate;
         m_Handlers[NetOpcodes_S2CEnum.S2C_ITEM_SET] = OnItemMove;
         m_Handlers[NetOpcodes_S2CEnum.S2C_ITEM_DELETED] = OnItemDelete;
@@ -147,6 +150,17 @@ public class Client
         }
     }
 
+    /// <summary>
+    /// 登录（注册或快速登录）的回应：角色、已开启的战役、最后打的战役
+    /// </summary>
+    void OnLogin(byte[] body)
+    {
+        S2CLogin msg = Parse<S2CLogin>(body);
+        ClientRole = msg.role;
+        BattleMgr.OpenedBattles = msg.opened_battles;
+        BattleMgr.LastBattle = msg.last_battle;
+    }
+
     void OnGmPop(byte[] body)
     {
         if (PopGmBtn != null)
@@ -171,6 +185,16 @@ public class Client
         S2CGodWeaponList msg = Parse<S2CGodWeaponList>(body);
         GodWeaponMgr.init(msg);
         GWBattleMgr.Init(msg);
+    }
+
+    void OnGodWeaponUpdate(byte[] body)
+    {
+        GodWeaponMgr.AddGodWeapon(Parse<S2CGodWeapon>(body));
+    }
+
+    void OnGodWeaponDelete(byte[] body)
+    {
+        GodWeaponMgr.RemoveGodWeapon(Parse<S2CGodWeapon>(body));
     }
 
     void OnItemCreate(byte[] body)

@@ -27,8 +27,8 @@ public class GameHall : MonoBehaviour
     {
         // When the resource filter asks for a reload, a dialog is shown whose only button quits
         // the game.
-        RFVersionManager.SharedInstance().resouceFilterReload += OnResouceFilterReload;
         RFVersionManager.SharedInstance().OnRoleLevelInitOrChanged(Client.ClientRole.level);
+        RFVersionManager.SharedInstance().resouceFilterReload += OnResouceFilterReload;
         if (RFVersionManager.SharedInstance().IsNeedUpdate)
         {
             // Covers the case where an update was already flagged before this component

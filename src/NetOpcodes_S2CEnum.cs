@@ -12,9 +12,15 @@ public class NetOpcodes_S2CEnum
 
 	public static readonly int S2C_HANG_OFFLINE_ACTION = 200095;
 
+	public static readonly int S2C_LOGIN = 200121;
+
 	public static readonly int S2C_ROLE_LEVEL = 200490;
 
 	public static readonly int S2C_GODWEAPON_LIST = 200500;
+
+	public static readonly int S2C_GODWEAPON_UPDATE = 200501;
+
+	public static readonly int S2C_GODWEAPON_DELETE = 200502;
 
 	public static readonly int S2C_ITEM_CREATED = 200540;
 

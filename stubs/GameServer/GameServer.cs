@@ -16,6 +16,12 @@ public class GameServer
     List<long> m_InvitedIds = new List<long>();
 
     /// <summary>
+    /// The role, opened battles and last battle that register and quick login answer with; its
+    /// owner sets them before the client logs in.
+    /// </summary>
+    public S2CLogin Login = new S2CLogin();
+
+    /// <summary>
     /// Starts listening on 127.0.0.1 at that port; 0 picks a free one.
     /// </summary>
     public GameServer(int port)
@@ -93,7 +99,11 @@ public class GameServer
 
     void Answer(NetworkStream client, int opcode, byte[] body)
     {
-        if (opcode == NetOpcodes_C2SEnum.C2S_BIND_DEVICE_PASSPORT)
+        if (opcode == NetOpcodes_C2SEnum.C2S_CREATE_USER || opcode == NetOpcodes_C2SEnum.C2S_CREATE_DEVICE_PASSPORT)
+        {
+            Send(client, NetOpcodes_S2CEnum.S2C_LOGIN, Login);
+        }
+        else if (opcode == NetOpcodes_C2SEnum.C2S_BIND_DEVICE_PASSPORT)
         {
             Send(client, NetOpcodes_S2CEnum.S2C_BIND_DEVICE_PASSPORT, new S2CResult());
         }

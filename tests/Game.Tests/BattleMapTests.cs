@@ -13,10 +13,14 @@ public class BattleMapTests
         m_Server = Helpers.Server;
         Screen.width = 960;
         Screen.height = 640;
-        Client.BattleMgr.OpenedBattles = new List<int> { 1, 2, 3 };
-        Client.BattleMgr.LastBattle = 2;
         Client.BattleMgr.GuideScene = -1;
-        Client.ClientRole.battle_award = ",1,3";
+        // The server's role for this player; the quick login brings it to the client.
+        m_Server.Login.opened_battles = new List<int> { 1, 2, 3 };
+        m_Server.Login.last_battle = 2;
+        m_Server.Login.role.battle_award = ",1,3";
+        PBRole before = Client.ClientRole;
+        CClientSendMessage.SendQuickLogin();
+        Assert.True(Helpers.Pump(() => Client.ClientRole != before));
     }
 
     /// <summary>
@@ -50,7 +54,7 @@ public class BattleMapTests
     }
 
     [Fact]
-    public void MapMakesAPageForEachOpenedBattleBindsTheLastOneAndTurnsToIt()
+    public void AfterLoginTheMapMakesAPageForEachOpenedBattleAndTurnsToTheLastOne()
     {
         GameBattleMap map = Map();
         UIPageController controller = map.m_UIPageController;
@@ -64,6 +68,7 @@ public class BattleMapTests
         Assert.Equal(1, controller.GetLastPage());
         Assert.Equal(-962f, controller.transform.localPosition.x);
         Assert.True(map.m_PreButton.active && map.m_NextButton.active);
+        Assert.True(map.ReadClientRoleBattleAwardInfo(1) && !map.ReadClientRoleBattleAwardInfo(2));
     }
 
     [Fact]

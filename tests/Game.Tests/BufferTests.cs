@@ -21,30 +21,30 @@ public class BufferTests
     }
 
     // Moves every buffer's start 100 s back, then runs frames: Update ends them.
-    void Expire(int frames = 1)
+    void Expire()
     {
         foreach (ModelBuffer b in m_Buffer.m_mBuffers)
         {
             b.BeginTime -= 100000;
         }
-        for (int i = 0; i < frames; ++i)
-        {
-            EngineHost.RunFrame(0.02f);
-        }
+        EngineHost.RunFrame(0.02f);
     }
 
     [Fact]
-    public void AttackBuffRaisesPhysicalAttackUntilItsTimeHasPassed()
+    public void StatBuffsRaiseTheirStatsUntilTheirTimeHasPassedAndAllEndInThatFrame()
     {
         Add(50);
         Assert.Equal(40, m_Fighter.AddedPhysics_Attack);
         Add(50, 30, 3);
         Assert.Equal(130, m_Fighter.AddedPhysics_Attack);
+        Add(60);
         EngineHost.RunFrame(0.02f);
         Assert.Equal(130, m_Fighter.AddedPhysics_Attack);
+        Assert.Equal(30, m_Fighter.AddedPhysics_Defence);
 
-        Expire(2);
+        Expire();
         Assert.Equal(0, m_Fighter.AddedPhysics_Attack);
+        Assert.Equal(0, m_Fighter.AddedPhysics_Defence);
         Assert.Empty(m_Buffer.m_mBuffers);
     }
 
@@ -56,7 +56,7 @@ public class BufferTests
         Assert.Equal(30, m_Fighter.AddedPhysics_Defence);
         Assert.Equal(2, m_Buffer.m_mBuffers.Count);
 
-        Expire(2);
+        Expire();
         Assert.Equal(0, m_Fighter.AddedPhysics_Attack);
         Assert.Equal(0, m_Fighter.AddedPhysics_Defence);
     }

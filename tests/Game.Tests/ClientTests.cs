@@ -30,15 +30,20 @@ public class ClientTests
     }
 
     [Fact]
-    public void AccountSendsCreateUserWithTheHashedPassword()
+    public void AccountSendsCreateUserWithTheHashedPasswordAndTakesTheRoleTheServerAnswers()
     {
         GameDefine.PingTaiType = 0;
+        m_Server.Login.role.level = 9;
+        PBRole before = Client.ClientRole;
         Account("Player_1", "secret1").SendMessage("OnDoAccount");
 
         C2SCreateUser msg = Helpers.Request<C2SCreateUser>(NetOpcodes_C2SEnum.C2S_CREATE_USER);
         Assert.Equal("Player_1", msg.account);
         Assert.Equal("63056a70e96bf916cadd37d525e89ddb", msg.password);
         Assert.Equal(0, msg.type);
+        // The server answers with the player's role.
+        Assert.True(Helpers.Pump(() => Client.ClientRole != before));
+        Assert.Equal(9, Client.ClientRole.level);
     }
 
     [Fact]

@@ -106,15 +106,17 @@ public class GodWeaponTests
     }
 
     [Fact]
-    public void RemovingAWeaponEmptiesItsSlot()
+    public void APushedWeaponGainedFillsItsSlotAndOneLostEmptiesIt()
     {
-        S2CGodWeaponList list = new S2CGodWeaponList();
-        list.soul_weapon.Add(Weapon(1, 1, 5));
-        GodWeaponManager mgr = Push(list);
+        GodWeaponManager mgr = Push(new S2CGodWeaponList());
 
-        mgr.RemoveGodWeapon(mgr.GWList[0]);
-        Assert.Null(mgr.GWList[0]);
-        Assert.Empty(mgr.GetGodSoulFromWeapon(1));
+        m_Server.Push(NetOpcodes_S2CEnum.S2C_GODWEAPON_UPDATE, Weapon(2, 1, 5));
+        Assert.True(Helpers.Pump(() => mgr.GWList[1] != null));
+        Assert.Equal(5, mgr.GetGodSoulFromWeapon(2)[0].soul_value);
+
+        m_Server.Push(NetOpcodes_S2CEnum.S2C_GODWEAPON_DELETE, Weapon(2));
+        Assert.True(Helpers.Pump(() => mgr.GWList[1] == null));
+        Assert.Empty(mgr.GetGodSoulFromWeapon(2));
     }
 
     [Fact]

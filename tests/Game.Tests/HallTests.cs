@@ -60,8 +60,8 @@ public class HallTests
         GameObject panel;
         Hall(out panel);
 
+        Assert.Single(panel.GetComponentsInChildren<MessageBoxButton>());
         Transform box = panel.transform.Find("MessageBoxLarge(Clone)");
-        Assert.NotNull(box);
         Assert.Equal("The next scenes need new resources. Download them now?", box.Find("Text").GetComponent<UILabel>().text);
         Assert.Equal("Download", box.Find("Button/Label").GetComponent<UILabel>().text);
         Assert.Equal("0", RFVersionManager.SharedInstance().CurrentVersionDataIndex);
