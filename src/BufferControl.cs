@@ -162,10 +162,10 @@ public class BufferControl :ControlActionBase
 
         if (m_mBuffers.Count > m_iMaxCount)
         {
-            // When a push takes the list past m_iMaxCount, the entry at index m_iMaxCount is
-            // dropped. With the default of 20 that is the 21st entry, which is the one just added,
-            // so its stat change stays applied but nothing will ever undo it.
-            m_mBuffers.RemoveAt(m_iMaxCount);
+            // When a push takes the list past m_iMaxCount, the oldest entry makes room: it is
+            // ended now through its own expiry step, which undoes its change and removes it.
+            m_mBuffers[0].BeginTime = 0;
+            ProcessBuffering(m_mBuffers[0]);
         }
     }
 
@@ -685,8 +685,14 @@ public class BufferControl :ControlActionBase
             // of the stun.
             model.BeginTime = Client.GetServerTimeMills();
             // All controllers are switched off only after the effect is set up. They are switched
-            // back on by the stun branch of ProcessBuffering.
+            // back on by the stun branch of ProcessBuffering. A new stun replaces the one still
+            // running, so only the later one's end switches them back on.
             AllWorking(false);
+            ModelBuffer mBuffer = GetMBufferingByPubEffectId(model.PubEffect_Id);
+            if (null != mBuffer)
+            {
+                RemoveBuffer(mBuffer);
+            }
             PushBuffer(model);
         }
     }

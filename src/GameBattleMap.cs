@@ -111,7 +111,7 @@ public class GameBattleMap : MonoBehaviour
     {
         if (ShowSceneUI != null)
         {
-            ShowSceneUI(true);
+            ShowSceneUI(false);
         }
         InitClientRoleBattleAwardInfo();
 

@@ -28,7 +28,7 @@ public class cRollTiShi
 	public cRollTiShi mAnother;
 	//属性
 	//获取漂浮字体所在Label的总长度
-	public int mLabelWidth { get {return (int)mLabel.relativeSize.x * mLabel.font.size;}}
+	public int mLabelWidth { get {return (int)(mLabel.relativeSize.x * mLabel.font.size);}}
 
 	//方法:重置位置
 	public void reset(Vector3 pos)

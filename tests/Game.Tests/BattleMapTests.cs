@@ -103,9 +103,13 @@ public class BattleMapTests
         Assert.True(map.ReadClientRoleBattleAwardInfo(3));
         Assert.Equal("goodbox_no", Page(map, 2).StarAwardBox.spriteName);
 
+        // The scene's own UI hides while the map is shown, and comes back when it goes.
+        List<bool> sceneShown = new List<bool>();
+        map.ShowSceneUI += sceneShown.Add;
         map.gameObject.active = false;
         Client.ClientRole.battle_award = "1,3";
         map.gameObject.active = true;
+        Assert.Equal(new List<bool> { true, false }, sceneShown);
         Assert.False(map.ReadClientRoleBattleAwardInfo(1));
         Assert.False(map.ReadClientRoleBattleAwardInfo(3));
     }

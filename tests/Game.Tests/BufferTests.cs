@@ -46,6 +46,16 @@ public class BufferTests
         Assert.Equal(0, m_Fighter.AddedPhysics_Attack);
         Assert.Equal(0, m_Fighter.AddedPhysics_Defence);
         Assert.Empty(m_Buffer.m_mBuffers);
+
+        // A push past the twenty kept ends the oldest one, undoing its change.
+        for (int i = 0; i < 21; ++i)
+        {
+            Add(50);
+        }
+        Assert.Equal(20 * 40, m_Fighter.AddedPhysics_Attack);
+        Assert.Equal(20, m_Buffer.m_mBuffers.Count);
+        Expire();
+        Assert.Equal(0, m_Fighter.AddedPhysics_Attack);
     }
 
     [Fact]
@@ -82,6 +92,16 @@ public class BufferTests
         Assert.Equal("swoon", m_Buffer.m_cSwoonEffect.m_sEffectName);
         EngineHost.RunFrame(0.02f);
         Assert.Equal(new Vector3(0, 60), m_Buffer.m_cSwoonEffect.transform.position);
+        Assert.All(Working(), w => Assert.False(w));
+
+        // A second stun 1.5 s into the first replaces it: 0.6 s on, the first one's end starts nothing.
+        m_Buffer.m_mBuffers[0].BeginTime -= 1500;
+        Add(10000);
+        foreach (ModelBuffer b in m_Buffer.m_mBuffers)
+        {
+            b.BeginTime -= 600;
+        }
+        EngineHost.RunFrame(0.02f);
         Assert.All(Working(), w => Assert.False(w));
 
         Expire();

@@ -22,16 +22,20 @@ public class FoundationTests
         TimePadAsset pad = new TimePadAsset();
         pad.AddGameObject(go);
         pad.AddGameObject(go);
+        GameObject other = new GameObject("other");
+        pad.AddGameObject(other);
         TimeLine line = new TimeLine(go, "localPosition");
         pad.objects[0].AddTimeLine(line);
+        pad.objects[1].AddTimeLine(new TimeLine(other, "localPosition"));
         TimePadController controller = go.AddComponent<TimePadController>();
         controller.TimePad = pad;
 
         EngineHost.RunFrame(250);
         EngineHost.RunFrame(250);
-        Assert.Single(pad.objects);
+        Assert.Equal(2, pad.objects.Count);
         Assert.Equal("localPosition", line.ToString());
         Assert.Equal(new Vector3(25, 0, 0), go.transform.localPosition);
+        Assert.Equal(go.transform.localPosition, other.transform.localPosition);
 
         controller.Stop();
         EngineHost.RunFrame(250);
