@@ -169,7 +169,11 @@ public class KakaoFriendController : MonoBehaviour, ILKUITableViewDataSourceInte
     void OnSdk2UnitySendMessageError(string message)
     {
         isWaitingSendMessage = false;
-        KakaoSendMessageData msg = sendMessageQueue_.Dequeue();
+        // OnDisable empties the queue, so the send this answers may be gone.
+        if (sendMessageQueue_.Count > 0)
+        {
+            sendMessageQueue_.Dequeue();
+        }
 
         ShowSdkErrorMessage(message);
     }
@@ -177,6 +181,10 @@ public class KakaoFriendController : MonoBehaviour, ILKUITableViewDataSourceInte
     void OnSdk2UnitySendMessage(string message)
     {
         isWaitingSendMessage = false;
+        if (sendMessageQueue_.Count == 0)
+        {
+            return;
+        }
         KakaoSendMessageData msg = sendMessageQueue_.Dequeue();
         if (msg.friTag == KakaoFriendTag.UnappFriend)
         {
